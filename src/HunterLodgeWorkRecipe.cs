@@ -28,7 +28,7 @@ internal static class HunterLodgeWorkRecipe
     {
         // The cap comes from the building's upgrade level, e.g. level 1 (index 1) allows up to job
         // level 7.
-        var maxTradingLevel = JobDataBase.GetJobOrMissing(HunterLodgeIds.HunterJob).MaxLevelUpgradeSteps[context.UpgradeLevel];
+        var maxJobLevel = JobDataBase.GetJobOrMissing(HunterLodgeIds.HunterJob).MaxLevelUpgradeSteps[context.UpgradeLevel];
         for (var slotIndex = 0; slotIndex < context.Instance.CitizenSlots.Count; slotIndex++)
         {
             if (!ServerGameState.TryGetCitizenSlot(context.Instance.CitizenSlots[slotIndex], out var slotSim) ||
@@ -40,7 +40,7 @@ internal static class HunterLodgeWorkRecipe
             }
 
             // Without an assigned citizen only the building cap applies.
-            var jobLevel = maxTradingLevel;
+            var jobLevel = maxJobLevel;
             if (jobSim.CitizenId.HasValue && ServerGameState.TryGetCitizen(jobSim.CitizenId.Value, out CitizenModel citizen))
             {
                 jobLevel = Math.Min(jobLevel, citizen.GetCurrentJobLevel());

@@ -34,12 +34,12 @@ internal static class I18n
         RomesteadContent.Localization.Register(id + "*construction:description", L.Text(descriptionKey));
     }
 
-    private static void RegisterRecipe(string id, int level)
+    private static void RegisterRecipe(string id, int tier)
     {
-        RomesteadContent.Localization.Register(id + "*work_recipe:name", L.Text($"content.recipe.{level}"));
+        RomesteadContent.Localization.Register(id + "*work_recipe:name", L.Text($"content.recipe.{tier}"));
         // Formatted with the tier, which equals the amount only because recipe tiers and amounts
         // match.
         RomesteadContent.Localization.Register(id + "*work_recipe:description",
-            L.Text("content.recipe.description", level));
+            L.Text("content.recipe.description", tier));
     }
 }
