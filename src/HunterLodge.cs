@@ -4,6 +4,7 @@ using BepInEx;
 using BepInEx.Configuration;
 using BepInEx.Logging;
 using BepInEx.NET.Common;
+using HunterLodge.Configuration;
 
 namespace HunterLodge;
 
@@ -30,13 +31,13 @@ public sealed class HunterLodge : BasePlugin
             Logger.LogInfo($"Author: {PluginInfo.PLUGIN_AUTHOR}({PluginInfo.PLUGIN_AUTHOR_URL})");
 
             // Localization.json is expected next to the plugin assembly.
-            var assemblyPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            var assemblyPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             I18n.L.RegisterJson(System.IO.Path.Combine(assemblyPath, "Localization.json"));
             // Game string tables are re-registered on every language switch so names follow the
             // new locale.
             I18n.L.LanguageChanged += OnLanguageChanged;
 
-            global::HunterLodge.Configuration.ModSettingsMenuRegistration.Register(Config);
+            ModSettingsMenuRegistration.Register(Config);
 
             // Icon must come before the job, which copies ConstructionIcon when it registers.
             HunterLodgeIcon.Register();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using RomesteadContentFramework.Api;
 using Shared.Data.DataModels;
@@ -54,11 +55,11 @@ internal static class HunterLodgeBuilding
         RomesteadContent.Buildings.RegisterConstruction(new ConstructionModel
         {
             Id = HunterLodgeIds.ConstructionLevel1,
-            Name = (StringId)"hunterlodge:construction:hunter_lodge:0*construction:name",
+            Name = (StringId)$"{HunterLodgeIds.ConstructionLevel1}*construction:name",
             RequiredConstructionProgress = 120f,
             ConstructionMaterialsRequirement = new ConstructionMaterialsAggregate
             {
-                MaterialAmounts = new System.Collections.Generic.Dictionary<string, int>
+                MaterialAmounts = new Dictionary<string, int>
                 {
                     ["resource:lumber"] = 6,
                     ["resource:stone"] = 2
@@ -98,11 +99,11 @@ internal static class HunterLodgeBuilding
         RomesteadContent.Buildings.RegisterConstruction(new ConstructionModel
         {
             Id = HunterLodgeIds.ConstructionLevel2,
-            Name = (StringId)"hunterlodge:construction:hunter_lodge:1*construction:name",
+            Name = (StringId)$"{HunterLodgeIds.ConstructionLevel2}*construction:name",
             RequiredConstructionProgress = 150f,
             ConstructionMaterialsRequirement = new ConstructionMaterialsAggregate
             {
-                MaterialAmounts = new System.Collections.Generic.Dictionary<string, int>
+                MaterialAmounts = new Dictionary<string, int>
                 {
                     ["resource:lumber"] = 6,
                     ["resource:stone"] = 6,
@@ -145,11 +146,11 @@ internal static class HunterLodgeBuilding
         RomesteadContent.Buildings.RegisterConstruction(new ConstructionModel
         {
             Id = HunterLodgeIds.ConstructionLevel3,
-            Name = (StringId)"hunterlodge:construction:hunter_lodge:2*construction:name",
+            Name = (StringId)$"{HunterLodgeIds.ConstructionLevel3}*construction:name",
             RequiredConstructionProgress = 180f,
             ConstructionMaterialsRequirement = new ConstructionMaterialsAggregate
             {
-                MaterialAmounts = new System.Collections.Generic.Dictionary<string, int>
+                MaterialAmounts = new Dictionary<string, int>
                 {
                     ["resource:lumber"] = 8,
                     ["resource:stone"] = 8,
